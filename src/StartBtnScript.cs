@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Title-screen start button; on tap it hands over to the story's start.
+/// </summary>
+public class StartBtnScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		gameObject.GetComponent<UIButton>().AddInputDelegate(this.StartGame);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	public void StartGame(ref POINTER_INFO point){
+		if(point.evt == POINTER_INFO.INPUT_EVENT.TAP){			
+			
+			StoryScript.Instance().StartBtn();
+		}
+	}
+}

@@ -171,7 +171,7 @@ public class TimeManager : MonoBehaviour
     /// </summary>
     public void UpdateTime()
     {
-        if (!stopGame)
+        if (!stopGame && !SubWindow.Instance().pauseTime)
         {
             curTime += Time.deltaTime;
 

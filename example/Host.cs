@@ -181,7 +181,7 @@ public static class Host
 		{
 			screen.AppendLine(line);
 		}
-		return Regex.Replace(screen.ToString(), "<[^>]*>", "").TrimEnd();
+		return Regex.Replace(screen.ToString(), "</?(color|b|i|size)(=[^>]*)?>", "").TrimEnd();
 	}
 
 	static IEnumerable<T> Live<T>() where T : Component

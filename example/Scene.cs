@@ -128,36 +128,23 @@ public static class Scene
 		sub2.trophyBadge = sub2.appleBadge = sub2.secretBadge = sub2.conqBadge = new Texture2D(4, 4);
 
 		BookMakeLine bml = managers.AddComponent<BookMakeLine>();
-		GameObject[] lines = new GameObject[5];
-		for(int i = 0; i < 5; i++)
+		for(int i = 1; i <= 5; i++)
 		{
-			lines[i] = Obj("Line" + (i + 1), canvas);
-			Button(lines[i], "MakeBook" + (i + 1));
+			GameObject line = Obj("Line" + i, canvas);
+			Button(line, "MakeBook" + i);
+			Set(bml, "line" + i, line);
+			Set(bml, "line" + i + "btn", Ui<Button>("Line" + i + "Button", line));
+			Set(bml, "line" + i + "Name", Ui<Text>("Line" + i + "Name", line));
+			Set(bml, "line" + i + "Day", Ui<Text>("Line" + i + "Day", line));
+			Set(bml, "line" + i + "Many", Ui<Text>("Line" + i + "Copies", line));
+			Set(bml, "line" + i + "Bar", Ui<Image>("Line" + i + "Bar", line));
+			Set(bml, "bm" + i + "icon", Ui<Image>("Line" + i + "Icon", line));
 		}
-		lines[0].transform.Find("MakeBook1").gameObject.AddComponent<MakeBookBtnScript1>();
-		lines[1].transform.Find("MakeBook2").gameObject.AddComponent<MakeBookBtnScript2>();
-		lines[2].transform.Find("MakeBook3").gameObject.AddComponent<MakeBookBtnScript3>();
-		lines[3].transform.Find("MakeBook4").gameObject.AddComponent<MakeBookBtnScript4>();
-		lines[4].transform.Find("MakeBook5").gameObject.AddComponent<MakeBookBtnScript5>();
-		bml.line1 = lines[0]; bml.line2 = lines[1]; bml.line3 = lines[2]; bml.line4 = lines[3]; bml.line5 = lines[4];
-		bml.line1btn = Ui<Button>("Line1Button", lines[0]); bml.line2btn = Ui<Button>("Line2Button", lines[1]);
-		bml.line3btn = Ui<Button>("Line3Button", lines[2]); bml.line4btn = Ui<Button>("Line4Button", lines[3]);
-		bml.line5btn = Ui<Button>("Line5Button", lines[4]);
-		bml.line1Name = Ui<Text>("Line1Name", lines[0]); bml.line2Name = Ui<Text>("Line2Name", lines[1]);
-		bml.line3Name = Ui<Text>("Line3Name", lines[2]); bml.line4Name = Ui<Text>("Line4Name", lines[3]);
-		bml.line5Name = Ui<Text>("Line5Name", lines[4]);
-		bml.line1Day = Ui<Text>("Line1Day", lines[0]); bml.line2Day = Ui<Text>("Line2Day", lines[1]);
-		bml.line3Day = Ui<Text>("Line3Day", lines[2]); bml.line4Day = Ui<Text>("Line4Day", lines[3]);
-		bml.line5Day = Ui<Text>("Line5Day", lines[4]);
-		bml.line1Many = Ui<Text>("Line1Copies", lines[0]); bml.line2Many = Ui<Text>("Line2Copies", lines[1]);
-		bml.line3Many = Ui<Text>("Line3Copies", lines[2]); bml.line4Many = Ui<Text>("Line4Copies", lines[3]);
-		bml.line5Many = Ui<Text>("Line5Copies", lines[4]);
-		bml.line1Bar = Ui<Image>("Line1Bar", lines[0]); bml.line2Bar = Ui<Image>("Line2Bar", lines[1]);
-		bml.line3Bar = Ui<Image>("Line3Bar", lines[2]); bml.line4Bar = Ui<Image>("Line4Bar", lines[3]);
-		bml.line5Bar = Ui<Image>("Line5Bar", lines[4]);
-		bml.bm1icon = Ui<Image>("Line1Icon", lines[0]); bml.bm2icon = Ui<Image>("Line2Icon", lines[1]);
-		bml.bm3icon = Ui<Image>("Line3Icon", lines[2]); bml.bm4icon = Ui<Image>("Line4Icon", lines[3]);
-		bml.bm5icon = Ui<Image>("Line5Icon", lines[4]);
+		bml.line1.transform.Find("MakeBook1").gameObject.AddComponent<MakeBookBtnScript1>();
+		bml.line2.transform.Find("MakeBook2").gameObject.AddComponent<MakeBookBtnScript2>();
+		bml.line3.transform.Find("MakeBook3").gameObject.AddComponent<MakeBookBtnScript3>();
+		bml.line4.transform.Find("MakeBook4").gameObject.AddComponent<MakeBookBtnScript4>();
+		bml.line5.transform.Find("MakeBook5").gameObject.AddComponent<MakeBookBtnScript5>();
 		bml.bm1stage = Blank("bm1"); bml.bm2stage = Blank("bm2"); bml.bm3stage = Blank("bm3"); bml.bm4stage = Blank("bm4"); bml.bm5stage = Blank("bm5");
 		bml.bm6stage = Blank("bm6"); bml.bm7stage = Blank("bm7"); bml.bm8stage = Blank("bm8"); bml.bm9stage = Blank("bm9"); bml.bmstageTex = Blank("bm");
 		bml.seltex = Blank("sel1"); bml.seltex2 = Blank("sel2"); bml.seltex3 = Blank("sel3"); bml.seltex4 = Blank("sel4"); bml.seltex5 = Blank("sel5");
@@ -276,6 +263,12 @@ public static class Scene
 		sm.saveEffect = Clip("save"); sm.flipRightPage = Clip("flipRight"); sm.flipLeftPage = Clip("flipLeft");
 		sound.SetActive(true);
 		AudioManager.Instance();
+	}
+
+	/// <summary>Sets an inspector field by name, for the fields that come in numbered rows.</summary>
+	static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field).SetValue(target, value);
 	}
 
 	static GameObject Obj(string name, GameObject parent, bool active = true)

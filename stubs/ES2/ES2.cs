@@ -22,8 +22,7 @@ public static class ES2 {
 		Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping,
 		ReferenceHandler = ReferenceHandler.IgnoreCycles,
 		NumberHandling = JsonNumberHandling.AllowNamedFloatingPointLiterals,
-		TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { UseSavedFields } },
-		Converters = { new MultiDimensionalArrayConverter() }
+		TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { UseSavedFields } }
 	};
 
 	public static void Save(Component component, string key) {
@@ -84,43 +83,6 @@ public static class ES2 {
 			property.Get = field.GetValue;
 			property.Set = field.SetValue;
 			info.Properties.Add(property);
-		}
-	}
-
-	/// <summary>
-	/// System.Text.Json has no multi-dimensional arrays: one is written as its lengths and its items
-	/// in row-major order.
-	/// </summary>
-	class MultiDimensionalArrayConverter : JsonConverter<Array> {
-		public override bool CanConvert(Type type) {
-			return type.IsArray && type.GetArrayRank() > 1;
-		}
-
-		public override Array Read(ref Utf8JsonReader reader, Type type, JsonSerializerOptions options) {
-			JsonNode stored = JsonNode.Parse(ref reader);
-			int[] lengths = stored["lengths"].Deserialize<int[]>();
-			Array items = (Array)stored["items"].Deserialize(type.GetElementType().MakeArrayType(), options);
-			Array array = Array.CreateInstance(type.GetElementType(), lengths);
-			int[] index = new int[lengths.Length];
-			foreach (object item in items) {
-				array.SetValue(item, index);
-				for (int dimension = lengths.Length - 1; dimension >= 0 && ++index[dimension] == lengths[dimension]; dimension--)
-					index[dimension] = 0;
-			}
-			return array;
-		}
-
-		public override void Write(Utf8JsonWriter writer, Array array, JsonSerializerOptions options) {
-			Array items = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
-			int position = 0;
-			foreach (object item in array)
-				items.SetValue(item, position++);
-			writer.WriteStartObject();
-			writer.WritePropertyName("lengths");
-			JsonSerializer.Serialize(writer, Enumerable.Range(0, array.Rank).Select(array.GetLength).ToArray(), options);
-			writer.WritePropertyName("items");
-			JsonSerializer.Serialize(writer, items, items.GetType(), options);
-			writer.WriteEndObject();
 		}
 	}
 }

@@ -27,8 +27,8 @@ namespace UnityEngine {
 				string location = GameAssembly.Location;
 				string digestFile = location + ".sha256";
 				if (!File.Exists(digestFile)) return false;
-				string digest = Convert.ToHexString(SHA256.HashData(File.ReadAllBytes(location))).ToLowerInvariant();
-				return digest == File.ReadAllText(digestFile).Trim();
+				string digest = Convert.ToHexString(SHA256.HashData(File.ReadAllBytes(location)));
+				return digest.Equals(File.ReadAllText(digestFile).Trim(), StringComparison.OrdinalIgnoreCase);
 			}
 		}
 

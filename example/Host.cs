@@ -55,7 +55,7 @@ public static class Host
 		case "press": return Press(arg);
 		case "key":
 			Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
-			Engine.Frame();
+			Frame();
 			return "";
 		case "screen": return Screen();
 		default: return "unknown command: " + parts[0];
@@ -97,7 +97,7 @@ public static class Host
 			return "no visible control " + name;
 		}
 		control.Tap();
-		Engine.Frame();
+		Frame();
 		return "";
 	}
 
@@ -120,7 +120,7 @@ public static class Host
 			}
 			object[] args = info.GetParameters().Select(p => Argument(p.ParameterType, arg)).ToArray();
 			info.Invoke(target, args);
-			Engine.Frame();
+			Frame();
 			return "";
 		}
 		return "no UI method " + name;
@@ -137,12 +137,23 @@ public static class Host
 		return type == typeof(string) ? arg : Convert.ChangeType(arg, type);
 	}
 
+	/// <summary>One frame; after a scene load one more, so that the new scene's Starts have run.</summary>
+	static void Frame()
+	{
+		GameManager before = GameManager.Instance();
+		Engine.Frame();
+		if(GameManager.Instance() != before)
+		{
+			Engine.Frame();
+		}
+	}
+
 	/// <summary>Runs the frame that takes the queued click or choice, then one more so that the screen shows its result.</summary>
 	static string Settle(string missed)
 	{
 		Engine.Frame();
 		bool consumed = Engine.Consumed;
-		Engine.Frame();
+		Frame();
 		return consumed ? "" : missed;
 	}
 

@@ -27,10 +27,9 @@ public static class Scene
 		Button(title, "LoadBtn").AddComponent<LoadButton>();
 		GameObject option = Obj("OptionWindow", canvas, false);
 		UIWidget optionWindow = option.AddComponent<UIWidget>();
-		Toggle kor = Ui<Toggle>("Korean", option), eng = Ui<Toggle>("English", option);
-		Ui<Toggle>("1", option);
-		Ui<Toggle>("2", option).isOn = true;
-		Ui<Toggle>("3", option);
+		ToggleGroup languages = Ui<ToggleGroup>("Languages", option), speeds = Ui<ToggleGroup>("Speeds", option);
+		Toggle kor = Option("Korean", languages, true), eng = Option("English", languages, false);
+		Toggle[] speed = { Option("1", speeds, false), Option("2", speeds, true), Option("3", speeds, false) };
 
 		// Status window, office and the toolbar (EZ GUI).
 		GameObject statusWin = Obj("StatusWin", canvas);
@@ -51,13 +50,12 @@ public static class Scene
 		State(mainBtns, "EffectBtn", "EffectOn", "EffectOff").AddComponent<EffectSoundBtn>();
 		State(mainBtns, "AutosaveBtn", "AutosaveOn", "AutosaveOff").AddComponent<AutosaveBtnScript>();
 		State(mainBtns, "SpeedBtn", "1xSpeed", "2xSpeed", "3xSpeed").AddComponent<SpeedAdjustBtn>();
-		GameObject helpClose = Obj("HelpCloseBtn", mainBtns, false);
-		helpClose.AddComponent<UIBtnChangePanel>();
-		helpClose.AddComponent<ButtonClickSound>();
-		helpClose.SetActive(true);
 		GameObject fax = Obj("Fax", officeWin);
 		GameObject helpPanel = Obj("HelpPanel", canvas, false);
 		Ui<Text>("HelpText", helpPanel).text = "Make books on the lines, deliver the orders at the fax, advertise, and reach the goal in time.";
+		GameObject helpPage = Obj("HelpPageBtn", helpPanel);
+		helpPage.AddComponent<UIBtnChangePanel>();
+		helpPage.AddComponent<ButtonClickSound>();
 
 		// Story, tutorial and ending panels.
 		GameObject storyPanel = Obj("StoryPanel", canvas, false);
@@ -195,6 +193,14 @@ public static class Scene
 		makeWin.SetActive(false);
 		ui.bmWin2Obj = makeWin;
 		ui.backMoveSpeed = 100;
+		foreach(Toggle toggle in new[] { kor, eng })
+		{
+			toggle.onValueChanged.AddListener(on => ui.OptionChangeLang(toggle));
+		}
+		foreach(Toggle toggle in speed)
+		{
+			toggle.onValueChanged.AddListener(on => ui.SpeedChange(toggle));
+		}
 
 		GameManager gm = managers.AddComponent<GameManager>();
 		gm.freeVersion = true;
@@ -203,6 +209,8 @@ public static class Scene
 		gm.initialCash = 5000000;
 		gm.autoSaveInterval = 10;
 		gm.clearReqMonth = 18;
+		gm.clearReqDay = 540;
+		gm.staffCost = 3000000;
 		gm.clearCash = 20000000000L;
 		gm.designStaffFameBonus = 5;
 		gm.adminStaffManiaBonus = 10;
@@ -285,6 +293,15 @@ public static class Scene
 	static T Ui<T>(string name, GameObject parent) where T : Component
 	{
 		return Obj(name, parent).AddComponent<T>();
+	}
+
+	/// <summary>A uGUI toggle of a group, in its starting state; its OnValueChanged is wired by the caller.</summary>
+	static Toggle Option(string name, ToggleGroup group, bool on)
+	{
+		Toggle toggle = Ui<Toggle>(name, group.gameObject);
+		toggle.isOn = on;
+		group.RegisterToggle(toggle);
+		return toggle;
 	}
 
 	/// <summary>A uGUI button with its label child.</summary>

@@ -164,8 +164,10 @@ public class AudioManager : MonoBehaviour
 
     public void stopWithName(string s)
     {
-        for (LinkedListNode<SoundSource2> PSS = Sounds.First; PSS != null; PSS = PSS.Next)
+        // The next node is read before Remove, as in StaticPlay, so every copy of the clip stops.
+        for (LinkedListNode<SoundSource2> PSS = Sounds.First, next; PSS != null; PSS = next)
         {
+            next = PSS.Next;
             if (PSS.Value.gameObject.GetComponent<AudioSource>().clip == MusicLibrary[s])
             {
                 PSS.Value.Destroy();

@@ -480,7 +480,9 @@ public class PublisherManager : MonoBehaviour
 					totalDailyRecMoney += bookSaleMoney;
 					//reducing recent order
 
-					if (b.dealedAmount == b.pubRecOrder)
+					// A partial auto delivery has already taken its copies off pubRecOrder, which
+					// then holds the unshipped remainder.
+					if (b.dealedAmount == b.pubRecOrder && !(b.autoDealOrder && b.partDelivered))
 					{
 						b.pubRecOrder = 0;
 					}

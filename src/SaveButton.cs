@@ -22,8 +22,8 @@ public class SaveButton : MonoBehaviour {
 			&& !TimeManager.Instance().stopGame){
 			if(point.evt == POINTER_INFO.INPUT_EVENT.TAP){
 				SoundManager.Instance().Play(SoundManager.Instance().generalBtnEffect, false);
-				// State is saved first, then SavebyBtn marks that this save came from the button.
-				BookMakeLine.Instance().SaveState();
+				// The game is saved first, then SavebyBtn marks that this save came from the button.
+				SaveScript.Instance.Save();
 				GameManager.SavebyBtn = true;
 			}
 		}

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Title-screen start button; on tap it hands over to the story's start.
+/// Title-screen start button; on tap it does what the title's Start button does: it hides the
+/// title and hands over to the story's start, so that a No in the new-game box shows it again.
 /// </summary>
 public class StartBtnScript : MonoBehaviour {
 
@@ -18,7 +19,7 @@ public class StartBtnScript : MonoBehaviour {
 	public void StartGame(ref POINTER_INFO point){
 		if(point.evt == POINTER_INFO.INPUT_EVENT.TAP){			
 			
-			StoryScript.Instance().StartBtn();
+			UIManager.Instance.StartButton();
 		}
 	}
 }

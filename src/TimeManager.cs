@@ -764,14 +764,15 @@ public class TimeManager : MonoBehaviour
                 if (l != null && !l.reusable)
                 {
                     // One repayment every 30 days. remainingMonth keeps going below 0 after payoff
-                    // to count the cool-down, until it reaches -recoveryMonth.
+                    // to count the cool-down, until it reaches -recoveryMonth. A loan repaid early
+                    // (refunded) pays nothing more while its months run out.
                     l.dayCheck--;
                     if (l.dayCheck == 0)
                     {
                         l.dayCheck = 30;
                         l.remainingMonth--;
 
-                        if (l.remainingMonth > 0)
+                        if (l.remainingMonth > 0 && !l.refunded)
                         {
                             pub.cash -= l.monthPay;
                             // Integer division: principal goes down by lentAmount / totalMonth
@@ -807,7 +808,7 @@ public class TimeManager : MonoBehaviour
                             }
 
                         }
-                        else if (l.remainingMonth == 0)
+                        else if (l.remainingMonth == 0 && !l.refunded)
                         {
                             pub.cash -= l.monthPay;
                             l.remainingMoney -= (l.lentAmount / l.totalMonth);

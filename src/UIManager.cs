@@ -202,7 +202,7 @@ public class UIManager : MonoBehaviour {
 
 	public void ManualSave()
 	{
-		BookMakeLine.Instance().SaveState();
+		SaveScript.Instance.Save();
 		GameManager.SavebyBtn = true;
 	}
 

@@ -105,9 +105,9 @@ public class BirthdayInfo
             DateTime today = DateTime.Now;
             TimeSpan ts = today.Subtract(Birthday);
             // Turns the elapsed span into a DateTime counted from year 1, so Year is one more than
-            // whole years lived; a span of 40.5 years gives 41.
+            // whole years lived; a span of 40.5 years gives Year 41 and an age of 40.
             DateTime age = new DateTime(ts.Ticks);
-            return age.Year;
+            return age.Year - 1;
         }
     }
 }

@@ -33,7 +33,7 @@ public abstract class GameTest : IDisposable
 	/// <summary>Runs the commands; returns what the last one printed.</summary>
 	protected string Do(params string[] lines)
 	{
-		return lines.Select(Host.Do).LastOrDefault();
+		return lines.Select(Host.Do).ToList().LastOrDefault();
 	}
 
 	/// <summary>From the title into play: new game, skip the story and the tutorial.</summary>

@@ -179,7 +179,7 @@ namespace UnityEngine {
 
 		internal static int Choose(string[] texts, int selected) {
 			if (queuedChoice == null) return selected;
-			int index = Array.FindIndex(texts, text => text.Contains(queuedChoice));
+			int index = Array.FindIndex(texts, text => text != null && text.Contains(queuedChoice));
 			if (index < 0) return selected;
 			queuedChoice = null;
 			Consumed = true;

@@ -29,8 +29,34 @@ namespace UnityEngine.UI {
 
 	public class Button : Selectable { }
 
+	/// <summary>Switching a toggle on or off tells its listeners; switching one on switches off the others of its group.</summary>
 	public class Toggle : Selectable {
-		public bool isOn { get; set; }
+		bool on;
+		public ToggleGroup group;
+		public ToggleEvent onValueChanged = new ToggleEvent();
+
+		public bool isOn {
+			get { return on; }
+			set {
+				if (on == value) return;
+				on = value;
+				if (on && group != null)
+					foreach (Toggle other in group.toggles)
+						if (other != this) other.isOn = false;
+				onValueChanged.Invoke(on);
+			}
+		}
+
+		public class ToggleEvent {
+			System.Action<bool> listeners;
+			public void AddListener(System.Action<bool> listener) { listeners += listener; }
+			public void Invoke(bool value) { if (listeners != null) listeners(value); }
+		}
+	}
+
+	public class ToggleGroup : MonoBehaviour {
+		internal System.Collections.Generic.List<Toggle> toggles = new System.Collections.Generic.List<Toggle>();
+		public void RegisterToggle(Toggle toggle) { toggles.Add(toggle); toggle.group = this; }
 	}
 }
 

@@ -165,8 +165,8 @@ public class TimeManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Called from outside each frame, not from Update. Game time advances only while stopGame is
-    /// false. One game hour passes when milestone goes past hourRate (3). At workTimeSpeed 5 that
+    /// Called from outside each frame, not from Update. Game time advances only while stopGame and
+    /// SubWindow's pauseTime are false. One game hour passes when milestone goes past hourRate (3). At workTimeSpeed 5 that
     /// takes about 0.6 real seconds; at nightTimeSpeed 20 it takes about 0.15 seconds.
     /// </summary>
     public void UpdateTime()

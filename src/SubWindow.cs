@@ -523,7 +523,7 @@ public class SubWindow : MonoBehaviour
 			b.publisherStock = run;
 		bm.producingBooks.Add(pb);
 
-		BookMakeLine.Instance().StartMakeR(days, b, newBook ? "new" : "reprint", run);
+		line.StartMakeR(days, b, newBook ? "new" : "reprint", run);
 		openMakeWin = false;
 	}
 	#endregion

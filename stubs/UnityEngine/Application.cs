@@ -21,29 +21,36 @@ namespace UnityEngine {
 			set { dataPath = value; Directory.CreateDirectory(dataPath); }
 		}
 
-		/// <summary>The game assembly's bytes match the SHA-256 digest that the build wrote beside it.</summary>
+		static DateTime checkedWrite;
+		static bool checkedGenuine;
+
+		/// <summary>The game assembly's bytes match the SHA-256 digest that the build wrote beside it. Both files
+		/// are read again whenever either was written since the last check (SubWindow2 asks every frame).</summary>
 		public static bool genuine {
 			get {
 				string location = GameAssembly.Location;
 				string digestFile = location + ".sha256";
 				if (!File.Exists(digestFile)) return false;
-				string digest = Convert.ToHexString(SHA256.HashData(File.ReadAllBytes(location)));
-				return digest.Equals(File.ReadAllText(digestFile).Trim(), StringComparison.OrdinalIgnoreCase);
+				DateTime written = new[] { File.GetLastWriteTimeUtc(location), File.GetLastWriteTimeUtc(digestFile) }.Max();
+				if (written != checkedWrite) {
+					string digest = Convert.ToHexString(SHA256.HashData(File.ReadAllBytes(location)));
+					checkedGenuine = digest.Equals(File.ReadAllText(digestFile).Trim(), StringComparison.OrdinalIgnoreCase);
+					checkedWrite = written;
+				}
+				return checkedGenuine;
 			}
 		}
 
 		public static void LoadLevel(int level) { Engine.pendingLevel = level; }
 		public static void Quit() { Engine.QuitRequested = true; }
 
+		/// <summary>The loaded game assembly, or null before it is loaded.</summary>
 		internal static Assembly GameAssembly {
-			get { return AppDomain.CurrentDomain.GetAssemblies().First(assembly => assembly.GetName().Name == "Game"); }
+			get { return AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(assembly => assembly.GetName().Name == "Game"); }
 		}
 
 		internal static string GameDirectory {
-			get {
-				Assembly game = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(assembly => assembly.GetName().Name == "Game");
-				return game != null ? Path.GetDirectoryName(game.Location) : AppContext.BaseDirectory;
-			}
+			get { return GameAssembly != null ? Path.GetDirectoryName(GameAssembly.Location) : AppContext.BaseDirectory; }
 		}
 	}
 

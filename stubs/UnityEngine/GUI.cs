@@ -79,17 +79,14 @@ namespace UnityEngine {
 
 	/// <summary>Layout is not computed; controls are only recorded.</summary>
 	public static class GUILayout {
-		public static void Label(string text, params GUILayoutOption[] options) { GUI.Record("Label", text); }
-		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Record("Label", text); }
-		public static void Label(Texture image, params GUILayoutOption[] options) { GUI.Record("Label", "[Image]"); }
+		public static void Label(string text, params GUILayoutOption[] options) { GUI.Label(default(Rect), text); }
+		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Label(default(Rect), text); }
+		public static void Label(Texture image, params GUILayoutOption[] options) { GUI.Label(default(Rect), image); }
 
-		public static void Box(string text, params GUILayoutOption[] options) { GUI.Record("Box", text); }
+		public static void Box(string text, params GUILayoutOption[] options) { GUI.Box(default(Rect), text); }
 
-		public static bool Button(string text, params GUILayoutOption[] options) {
-			GUI.Record("Button", text);
-			return Engine.Click(text);
-		}
-		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return Button(text, options); }
+		public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Button(default(Rect), text); }
+		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Button(default(Rect), text); }
 
 		public static void Space(float pixels) { }
 		public static void FlexibleSpace() { }

@@ -654,11 +654,11 @@ public class BookMakeLine : MonoBehaviour {
     }
     /// <summary>
     /// Refreshes the name labels from maxMakeNum and then recomputes button interactability. At
-    /// maxMakeNum 1, all five labels are overwritten regardless of activity.
+    /// maxMakeNum 1, the labels of lines 2 to 5 and of an idle line 1 are overwritten.
     /// </summary>
     public void SetLine()
     {
-        if (PublisherManager.Instance().myPub.maxMakeNum == 1) { line1Name.text = Localizatron.Instance.Translate("TouchToMake"); line2Name.text = Localizatron.Instance.Translate("IncreaseLine"); line3Name.text = Localizatron.Instance.Translate("IncreaseLine"); line4Name.text = Localizatron.Instance.Translate("IncreaseLine"); line5Name.text = Localizatron.Instance.Translate("IncreaseLine"); }
+        if (PublisherManager.Instance().myPub.maxMakeNum == 1) { if (!line1active) line1Name.text = Localizatron.Instance.Translate("TouchToMake"); line2Name.text = Localizatron.Instance.Translate("IncreaseLine"); line3Name.text = Localizatron.Instance.Translate("IncreaseLine"); line4Name.text = Localizatron.Instance.Translate("IncreaseLine"); line5Name.text = Localizatron.Instance.Translate("IncreaseLine"); }
         
         // Active lines keep their book name. Only idle owned lines get the "touch to make" prompt.
         if (PublisherManager.Instance().myPub.maxMakeNum >= 2 && !line2active) line2Name.text = Localizatron.Instance.Translate("TouchToMake");

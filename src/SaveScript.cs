@@ -77,8 +77,8 @@ public class SaveScript : MonoBehaviour {
 		ES2.Load<BookMakeLine>("bml", GetComponent<BookMakeLine>());
 		ES2.Load<HelpScript>("help", GetComponent<HelpScript>());
 
-		// After loading, managers may still point at the old Publisher object. They are repointed
-		// to the loaded myPub.
+		// After loading, managers may still point at the old Publisher object, and each save holds
+		// its own copies of the books. They are repointed to the loaded myPub and its books.
 		Reconnect();
 		
 		//Load storedBook : 0 or more. There could be no saved storedBook data
@@ -91,6 +91,24 @@ public class SaveScript : MonoBehaviour {
 		TimeManager.Instance().pub = PublisherManager.Instance().myPub;
 		SubWindow.Instance().pub = PublisherManager.Instance().myPub;
 		SubWindow2.Instance().pub = PublisherManager.Instance().myPub;
+		foreach(producingB pb in BookMarket.Instance().producingBooks)
+		{
+			pb.book = OwnBook(pb.book);
+		}
+		Book[] linebooks = BookMakeLine.Instance().linebooks;
+		for(int i = 0; i < linebooks.Length; i++)
+		{
+			linebooks[i] = OwnBook(linebooks[i]);
+		}
+	}
+
+	/// <summary>
+	/// The publisher's book with the same serial; a new book not yet in the list stays as loaded.
+	/// </summary>
+	Book OwnBook(Book loaded)
+	{
+		Book own = loaded == null ? null : PublisherManager.Instance().myPub.bookList.Find(b => b.serialNum == loaded.serialNum);
+		return own ?? loaded;
 	}
 
 	void SetBookImages()

@@ -485,7 +485,9 @@ public class BookMarket : MonoBehaviour {
 	/// </summary>
 	public void Reorder(Book b, int stage)
 	{
-		b.orderDealed = false;
+		// A delivery made before this order is still booked at the day's end.
+		if (b.dealedAmount == 0)
+			b.orderDealed = false;
 
 		switch (stage)
 		{

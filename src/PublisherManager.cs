@@ -480,11 +480,11 @@ public class PublisherManager : MonoBehaviour
 					totalDailyRecMoney += bookSaleMoney;
 					//reducing recent order
 
-					// A partial auto delivery has already taken its copies off pubRecOrder, which
-					// then holds the unshipped remainder.
-					if (b.dealedAmount == b.pubRecOrder && !(b.autoDealOrder && b.partDelivered))
+					// The delivered copies leave pubRecOrder; orders taken since the delivery stay
+					// pending. A partial auto delivery has already taken its copies off.
+					if (!(b.autoDealOrder && b.partDelivered))
 					{
-						b.pubRecOrder = 0;
+						b.pubRecOrder -= b.dealedAmount;
 					}
 					if (b.partDelDayCheck)
 					{

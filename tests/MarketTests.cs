@@ -107,6 +107,15 @@ public class MarketTests : GameTest
 		Assert.Equal((960, 0, 40), (garden.publisherStock, garden.pubRecOrder, garden.storeStock));
 		Assert.Equal(cash - 15000 - (5000 + 40 * 200) + 120 * 9100 + 40 * 10500, Pub.cash);
 		Assert.Contains("합계 160권의 주문의 대금으로", Screen());
+		// Delivered before 9: the day's end books it, and the stores' 9 o'clock order stays pending.
+		moon.pubRecOrder = 50;
+		moon.reorderNow = true;
+		moon.orderLeft = 30;
+		Do("tap OrderBtn", "click 배송 : 달빛", "click 닫기");
+		ToHour(10);
+		int reorder = moon.reorderNum;
+		Do("days 1");
+		Assert.Equal((830, reorder, false), (moon.publisherStock, moon.pubRecOrder, moon.delayed));
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -24,6 +24,8 @@ public static class Host
 		{
 			Application.persistentDataPath = saveFolder;
 		}
+		// The game is a phone game: the host plays an Android phone, whose back key is Escape.
+		Application.platform = RuntimePlatform.Android;
 		Engine.BuildScene = Scene.Build;
 		Scene.Build(0);
 		Engine.Frame();

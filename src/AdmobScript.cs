@@ -27,14 +27,29 @@ public class AdmobScript : MonoBehaviour
 		return instance;
 	}
 
-	public void StartInterAd()
+	/// <summary>
+	/// The interstitial is requested ahead, so that it has loaded over the network by the month end.
+	/// </summary>
+	void Start()
 	{
-		// The ad of the previous month is released before a new one is requested.
-		if(interstitial != null)
-			interstitial.Destroy();
+		RequestInterAd();
+	}
+
+	void RequestInterAd()
+	{
 		interstitial = new InterstitialAd(interstitialId);
 		interstitial.LoadAd(new AdRequest.Builder().Build());
-		if(interstitial.IsLoaded())
-			interstitial.Show();
+	}
+
+	/// <summary>
+	/// Shows the interstitial if it has loaded; a shown one is used up, so it is released and the next requested.
+	/// </summary>
+	public void StartInterAd()
+	{
+		if(!interstitial.IsLoaded())
+			return;
+		interstitial.Show();
+		interstitial.Destroy();
+		RequestInterAd();
 	}
 }

@@ -3,7 +3,7 @@ using Polenter.Serialization;
 
 public class SharpSeTest : MonoBehaviour {
 
-	public TestClass sharpClass;
+	public TestClass sharpClass = new TestClass();
 	public int sharpInt;
 
 

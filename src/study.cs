@@ -102,12 +102,12 @@ public class BirthdayInfo
     {
         get
         {
-            DateTime today = DateTime.Now;
-            TimeSpan ts = today.Subtract(Birthday);
-            // Turns the elapsed span into a DateTime counted from year 1, so Year is one more than
-            // whole years lived; a span of 40.5 years gives Year 41 and an age of 40.
-            DateTime age = new DateTime(ts.Ticks);
-            return age.Year - 1;
+            DateTime today = DateTime.Today;
+            // Whole years between the dates, less one while this year's birthday has not come yet.
+            int age = today.Year - Birthday.Year;
+            if (Birthday.Date > today.AddYears(-age))
+                age--;
+            return age;
         }
     }
 }

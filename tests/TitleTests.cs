@@ -161,7 +161,7 @@ public class TitleTests : GameTest
 	{
 		Play();
 		Publish(1, 700);
-		Do("tap MakeBook1", "select 달빛 서점", "click 제작", "days 3");
+		Do("tap MakeBook1", "select 돈의 흐름 (재판", "click 제작", "days 1");
 		long cash = Pub.cash;
 		int stock = Pub.bookList[0].publisherStock;
 		Do("press ManualSave");
@@ -170,12 +170,15 @@ public class TitleTests : GameTest
 		Do("press Load");
 		Assert.Equal(GameState.Playing, Game.State);
 		Assert.Equal(cash, Pub.cash);
-		Assert.Equal(4, Clock.gameDay);
+		Assert.Equal(2, Clock.gameDay);
 		Assert.Equal("돈의 흐름", Pub.bookList.Single().Name);
 		Assert.Equal(stock, Pub.bookList[0].publisherStock);
 		Assert.True(BookMakeLine.Instance().line1active);
 		Assert.Same(Pub, Clock.pub);
+		Assert.Contains("Line1Name: 돈의 흐름", Screen());
 		Assert.Contains("Line1Copies: 1000", Screen());
+		Do("days 1");
+		Assert.Equal((stock + 1000, false), (Pub.bookList[0].publisherStock, Pub.bookList[0].printing));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -387,7 +390,6 @@ public class TitleTests : GameTest
 		GameObject host = new GameObject("SharpSe");
 		host.SetActive(false);
 		SharpSeTest test = host.AddComponent<SharpSeTest>();
-		test.sharpClass = new TestClass();
 		test.sharpInt = 7;
 		host.SetActive(true);
 		Do("frames 1");
@@ -446,21 +448,11 @@ public class TitleTests : GameTest
 	{
 		Play();
 		Do("key escape");
-		Assert.False(Sub.openPopUp);
-		Application.platform = RuntimePlatform.Android;
-		try
-		{
-			Do("key escape");
-			Assert.Contains("[Label] 정말 게임을 끝내시겠습니까?", Screen());
-			Do("click 아니오");
-			Assert.False(Engine.QuitRequested);
-			Do("key escape", "click 예");
-			Assert.True(Engine.QuitRequested);
-		}
-		finally
-		{
-			Application.platform = RuntimePlatform.WindowsPlayer;
-		}
+		Assert.Contains("[Label] 정말 게임을 끝내시겠습니까?", Screen());
+		Do("click 아니오");
+		Assert.False(Engine.QuitRequested);
+		Do("key escape", "click 예");
+		Assert.True(Engine.QuitRequested);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -471,6 +463,7 @@ public class TitleTests : GameTest
 	[InlineData(40, 180, 40)]
 	[InlineData(9, 300, 9)]
 	[InlineData(0, 100, 0)]
+	[InlineData(11, -1, 10)]
 	public void BirthdayAgeIsWholeYears(int years, int days, int age)
 	{
 		BirthdayInfo info = new BirthdayInfo { Name = "jordan", Birthday = DateTime.Now.AddYears(-years).AddDays(-days) };

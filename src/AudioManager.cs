@@ -52,14 +52,13 @@ public class AudioManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // This pass only removes dead entries from the front; once a live entry is met, later null
-        // entries stay for the next pass.
+        // Each dead entry is removed wherever it lies, and the walk starts again from the front.
         LinkedListNode<SoundSource2> PSS = Sounds.First;
         while (PSS != null)
         {
             if (PSS.Value.gameObject == null)
             {
-                Sounds.RemoveFirst();
+                Sounds.Remove(PSS);
                 PSS = Sounds.First;
             }
             else
@@ -194,7 +193,7 @@ public class AudioManager : MonoBehaviour
         {
             if(sounds.Value.gameObject == null)
             {
-                Sounds.RemoveFirst();
+                Sounds.Remove(sounds);
                 sounds = Sounds.First;
             }
             else

@@ -287,12 +287,11 @@ public class BookMarket : MonoBehaviour {
 						}
 
 						if (!book.outofPrint) {
+							// This is written before StoreSales, which overwrites the same day's entry
+							// with the copies actually sold.
+							book.DailySalesBS [TimeManager.Instance ().gameDayRecord] = book.orderDaily;
 							StoreSales (book);
 						}
-
-						// This is written before StoreSales, which overwrites the same day's entry
-						// with the copies actually sold.
-						book.DailySalesBS [TimeManager.Instance ().gameDayRecord] = book.orderDaily;
 
 						Debug.Log (book.Name + " 's received order's volume is " + book.orderDaily);
 						Debug.Log (book.Name + " 's bookstore's stock is " + book.storeStock);
@@ -550,11 +549,12 @@ public class BookMarket : MonoBehaviour {
 	{
 		int prob = 0;
 		int num = UnityEngine.Random.Range (0, 100);
+		Author au = System.Array.Find (authors, a => a.Name == target.authorStr) ?? someAu;
 		if (target.foreignBook) {
-			prob = (int)(PublisherManager.Instance ().myPub.Fame * 0.15f) + (int)(someAu.Fame * 0.15f) + (int)(target.contentIndex * 0.3f) + (int)(target.translationIndex * 0.15f) + 
+			prob = (int)(PublisherManager.Instance ().myPub.Fame * 0.15f) + (int)(au.Fame * 0.15f) + (int)(target.contentIndex * 0.3f) + (int)(target.translationIndex * 0.15f) + 
 				(int)(target.coverDesignIndex * 0.15f) + (int)(target.bodyDesignIndex * 0.1f) + target.specialIndex;
 		} else {
-			prob = (int)(PublisherManager.Instance ().myPub.Fame * 0.15f) + (int)(someAu.Fame * 0.15f) + (int)(target.contentIndex * 0.45f) +  
+			prob = (int)(PublisherManager.Instance ().myPub.Fame * 0.15f) + (int)(au.Fame * 0.15f) + (int)(target.contentIndex * 0.45f) +  
 				(int)(target.coverDesignIndex * 0.15f) + (int)(target.bodyDesignIndex * 0.1f) + target.specialIndex;
 		}
 

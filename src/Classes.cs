@@ -71,13 +71,12 @@ public class Classes : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Resets strategy card timers and totals stock and prices from the loaded book list. totalp is
-	/// a field that is never reset, so a second call counts the prices twice when computing the
-	/// average.
+	/// Resets strategy card timers and totals stock and prices from the loaded book list.
 	/// </summary>
 	public void SetupInitial()
 	{
 		pub = PublisherManager.Instance ().myPub;
+		totalp = 0;
 
 		foreach(StratCard card in pub.strCard)
 		{

@@ -955,9 +955,7 @@ public class GameManager : MonoBehaviour
 		//mobile back to main button
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			// GetKey is true on every frame the key is held, so the quit popup is requested again
-			// on each frame.
-			if (Input.GetKey(KeyCode.Escape)) 
+			if (Input.GetKeyDown(KeyCode.Escape)) 
 			{
 				SubWindow.Instance().PopupMsgQuit(gmstr[8]);
 			}
@@ -1219,7 +1217,7 @@ public class GameManager : MonoBehaviour
 		{
 			if (sprite.rect.width != sprite.texture.width)
 			{
-				Texture2D newText = new Texture2D((int)sprite.rect.width, (int)sprite.rect.height);
+				Texture2D newText = new Texture2D((int)Math.Ceiling(sprite.textureRect.width), (int)Math.Ceiling(sprite.textureRect.height));
 				Color[] newColors = newText.GetPixels();
 				// Rect values are rounded up so that a fractional edge still covers the sprite's
 				// pixels.
@@ -1442,7 +1440,7 @@ public class GameManager : MonoBehaviour
 				if (lang == Language.Korean)
 				{
 					// rewardInt holds a raw cash amount here, formatted by ReturnSimpleStr.
-					sub.PopupMsgFunc("총 판매량 " + achieveInt[num] + "만권을 달성했습니다! 보상으로 자산이 " + ReturnSimpleStr(rewardInt[num]) + "만원 증가했습니다.");
+					sub.PopupMsgFunc("총 판매량 " + achieveInt[num] + "만권을 달성했습니다! 보상으로 자산이 " + ReturnSimpleStr(rewardInt[num]) + "원 증가했습니다.");
 				}
 				else if (lang == Language.English)
 				{
@@ -1480,7 +1478,7 @@ public class GameManager : MonoBehaviour
 				PublisherManager.Instance().myPub.cash += rewardInt[num];
 				if (lang == Language.Korean)
 				{
-					sub.PopupMsgFunc("매니아수 " + achieveInt[num] + "명을 달성했습니다! 보상으로 자산이 " + ReturnSimpleStr(rewardInt[num]) + "만원 증가했습니다.");
+					sub.PopupMsgFunc("매니아수 " + achieveInt[num] + "명을 달성했습니다! 보상으로 자산이 " + ReturnSimpleStr(rewardInt[num]) + "원 증가했습니다.");
 				}
 				else if (lang == Language.English)
 				{
@@ -1521,7 +1519,7 @@ public class GameManager : MonoBehaviour
 				PublisherManager.Instance().myPub.cash += rewardInt[num];
 				if (lang == Language.Korean)
 				{
-					sub.PopupMsgFunc("책 1권의 판매량 " + achieveInt[num] + "만권을 달성했습니다! 보상으로 자산이 " + ReturnSimpleStr(rewardInt[num]) + "만원 증가했습니다.");
+					sub.PopupMsgFunc("책 1권의 판매량 " + achieveInt[num] + "만권을 달성했습니다! 보상으로 자산이 " + ReturnSimpleStr(rewardInt[num]) + "원 증가했습니다.");
 				}
 				else if (lang == Language.English)
 				{
@@ -1572,7 +1570,7 @@ public class GameManager : MonoBehaviour
 				PublisherManager.Instance().myPub.cash += rewardInt[num];
 				if (lang == Language.Korean)
 				{
-					sub.PopupMsgFunc("" + achieveInt[num] + "일 내에 자산 1억원을 달성했습니다! 보상으로 자산이 " + ReturnSimpleStr(rewardInt[num]) + "만원 증가했습니다.");
+					sub.PopupMsgFunc("" + achieveInt[num] + "일 내에 자산 1억원을 달성했습니다! 보상으로 자산이 " + ReturnSimpleStr(rewardInt[num]) + "원 증가했습니다.");
 				}
 				else if (lang == Language.English)
 				{

@@ -93,8 +93,10 @@ public class ScoreManager : MonoBehaviour {
 	
 	public int GetHighScore(string s)
 	{
-		// The indexer throws KeyNotFoundException for a name that has no recorded score.
-		return HighScores[s];
+		// A name with no recorded score has a high score of 0.
+		int score;
+		HighScores.TryGetValue(s, out score);
+		return score;
 	}
 	
 	public void SetHighScore(string s, int score)

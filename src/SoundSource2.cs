@@ -38,7 +38,7 @@ public class SoundSource2 {
     {
         // Also true after the object is destroyed, because a destroyed Unity object compares equal
         // to null here.
-        return !gameObject.GetComponent<AudioSource>().isPlaying;
+        return gameObject == null || !gameObject.GetComponent<AudioSource>().isPlaying;
     }
 
     public void Destroy()

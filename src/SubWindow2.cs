@@ -201,12 +201,12 @@ public class SubWindow2 : MonoBehaviour
 	public bool openStaffWin;
 
 	/// <summary>
-	/// These rects are computed from Screen size once, when the component is created. They do not
-	/// follow a later resolution change.
+	/// These rects are computed from Screen size once, in Start. They do not follow a later
+	/// resolution change.
 	/// </summary>
-	Rect popWinRect1 = new Rect(Screen.width * 0.01f, Screen.height * 0.3f, Screen.width * 0.8f, Screen.height * 0.6f);
-	Rect popWinRect2 = new Rect(Screen.width * 0.02f, Screen.height * 0.1f, Screen.width * 0.8f, Screen.height * 0.9f);
-	Rect popWinRect3 = new Rect(Screen.width * 0.02f, Screen.height * 0.1f, Screen.width * 0.8f, Screen.height * 0.9f);
+	Rect popWinRect1;
+	Rect popWinRect2;
+	Rect popWinRect3;
 	public GUISkin subwinSkin;
 	public GUISkin subwinSkinPC;
 	public GUIStyle subwinStyle;
@@ -596,6 +596,9 @@ public class SubWindow2 : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
+		popWinRect1 = new Rect(Screen.width * 0.01f, Screen.height * 0.3f, Screen.width * 0.8f, Screen.height * 0.6f);
+		popWinRect2 = new Rect(Screen.width * 0.02f, Screen.height * 0.1f, Screen.width * 0.8f, Screen.height * 0.9f);
+		popWinRect3 = new Rect(Screen.width * 0.02f, Screen.height * 0.1f, Screen.width * 0.8f, Screen.height * 0.9f);
 		bm = BookMarket.Instance();
 
 		pub = PublisherManager.Instance ().myPub;
@@ -1894,6 +1897,9 @@ public class SubWindow2 : MonoBehaviour
 							fundAmtInt[0] = 10000000;
 							fundAmtInt[1] = 10000000;
 						}
+						// The amounts above are in won; English shows them converted to dollars.
+						if (GameManager.Instance().lang == Language.English)
+							fundAmtStr = System.Array.ConvertAll(fundAmtInt, GameManager.Instance().ReturnSimpleStr);
 
 						fundAmt = GUI.SelectionGrid(new Rect(popWinRect2.width*0.2f, popWinRect2.height*0.2f, popWinRect2.width*0.6f, popWinRect2.height*0.5f), fundAmt, fundAmtStr, 1);
 						break;
@@ -2020,6 +2026,8 @@ public class SubWindow2 : MonoBehaviour
 							fundAmtInt[1] = 20000000;
 							fundAmtInt[2] = 20000000;
 						}
+						if (GameManager.Instance().lang == Language.English)
+							fundAmtStr = System.Array.ConvertAll(fundAmtInt, GameManager.Instance().ReturnSimpleStr);
 						fundAmt = GUI.SelectionGrid(new Rect(popWinRect2.width*0.2f, popWinRect2.height*0.2f, popWinRect2.width*0.6f, popWinRect2.height*0.5f), fundAmt, fundAmtStr, 1);
 						break;
 					case 3:

@@ -614,7 +614,7 @@ public class TimeManager : MonoBehaviour
 
             // Bands are chosen by lifetime salesVol, but the split points come from
             // salesVolRoyRec, the total already charged in earlier periods. salesVolForRoyalty is
-            // the count sold since the last check.
+            // the count sold since the last payment.
             if (b.salesVol > 0 && b.salesVol <= 5000)
             {
                 royalty = (int)(b.salesVolForRoyalty * b.price * 0.06f);
@@ -662,13 +662,14 @@ public class TimeManager : MonoBehaviour
                 PayRoyalty(b);
             }
 
-            // Moves this period's count into the recorded total. This must run on both notice and
-            // payment days, or the next split point would be wrong.
-            b.salesVolRoyRec += b.salesVolForRoyalty;
-            b.salesVolForRoyalty = 0;
-            // royaltyTotal is added to on both the notice day and the payment day, so a book
-            // checked on both days counts twice.
-            pub.royaltyTotal += royalty;
+            // The payment day moves the quarter's count into the recorded total, so the payment
+            // covers the noticed months as well as the last one.
+            if (gameDayRecord % 90 == 0)
+            {
+                b.salesVolRoyRec += b.salesVolForRoyalty;
+                b.salesVolForRoyalty = 0;
+                pub.royaltyTotal += royalty;
+            }
 
             if ((gameDayRecord + 30) % 90 == 0)
             {

@@ -118,10 +118,10 @@ public class study3 : MonoBehaviour
     public delegate void Window(int windowID);
 
     /// <summary>
-    /// Rects are sized from Screen at construction, so later resolution changes do not resize them.
+    /// Rects are sized from Screen in Start, so later resolution changes do not resize them.
     /// </summary>
-    private Rect popWinRect1 = new Rect(Screen.width * 0.02f, Screen.height * 0.3f, Screen.width * 0.8f, Screen.height * 0.5f);
-    private Rect popupWinRect = new Rect(Screen.width * 0.3f, Screen.height * 0.35f, Screen.width * 0.4f, Screen.height * 0.4f);
+    private Rect popWinRect1;
+    private Rect popupWinRect;
     private GUI.WindowFunction windows;
     public bool open1,
                 open2;
@@ -129,6 +129,8 @@ public class study3 : MonoBehaviour
 
     void Start()
     {
+        popWinRect1 = new Rect(Screen.width * 0.02f, Screen.height * 0.3f, Screen.width * 0.8f, Screen.height * 0.5f);
+        popupWinRect = new Rect(Screen.width * 0.3f, Screen.height * 0.35f, Screen.width * 0.4f, Screen.height * 0.4f);
     }
 
     public static void MyHandler()

@@ -85,6 +85,17 @@ public class MarketTests : GameTest
 		Assert.Equal(8, Market.authors[0].Fame);
 		Assert.True(Pub.mania > 0);
 		Assert.Contains("달빛 서점, " + book.pubRecOrder + "권 포함 총 1종", Screen());
+		// The day's sales record holds the copies sold, not the orders; an out-of-print book gets none.
+		book.storeStock = 0;
+		Do("days 1");
+		book.adsIndex = 200;
+		ToHour(10);
+		Assert.True(book.orderDaily > 0);
+		Assert.Equal(0, book.DailySalesBS[Clock.gameDayRecord]);
+		book.outofPrint = true;
+		Do("days 1");
+		ToHour(10);
+		Assert.False(book.DailySalesBS.ContainsKey(Clock.gameDayRecord));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -325,16 +336,19 @@ public class MarketTests : GameTest
 
 	// Quality 289 gives design 28: at the average price 28 * 0.8 = rate 22 (23 in 100); 20% off adds
 	// half (31 in 100); 20% over takes it all (7 in 100); far over floors the total at 5 (5 in 100).
+	// The book's author at fame 700 adds 105 to the quality: design 39, rate 31 (32 in 100).
 	[Theory]
-	[InlineData(13000, 23)]
-	[InlineData(10400, 31)]
-	[InlineData(15600, 7)]
-	[InlineData(39000, 5)]
-	public void BookContentProcessChanceFollowsThePriceRules(int price, int percent)
+	[InlineData(13000, 0, 23)]
+	[InlineData(10400, 0, 31)]
+	[InlineData(15600, 0, 7)]
+	[InlineData(39000, 0, 5)]
+	[InlineData(13000, 700, 32)]
+	public void BookContentProcessChanceFollowsThePriceRules(int price, int authorFame, int percent)
 	{
 		Play();
 		Book book = Fresh(0);
 		book.price = price;
+		Market.authors[0].Fame = authorFame;
 		int bought = 0;
 		for (int i = 0; i < 10000; i++)
 		{

@@ -480,6 +480,8 @@ public class PlanningTests : GameTest
 		Admin("자금 관리");
 		Do("select 14차원 은행", "click 다음단계");
 		Assert.Contains("[Grid] >10,000,000원< | 10,000,000원", Screen());
+		Do("press ChangeLang English", "frames 1");
+		Assert.Contains("[Grid] >$10,000< | $10,000", Screen());
 	}
 
 	[Fact]
@@ -904,10 +906,21 @@ public class PlanningTests : GameTest
 	public void RoyaltyIsOnlyNoticedAMonthBeforeItsPayment()
 	{
 		Play();
+		Book book = Publish(0, 10);
+		book.salesVol = book.salesVolForRoyalty = 3000;
+		book.contractFeeRemaining = 0;
+		book.price = 15000;
 		Clock.gameDayRecord = 60;
-		Clock.royaltyTest(3000, 0, 3000);
+		Clock.CheckRoyalty(book);
 		Assert.Equal(5000000, Pub.cash);
 		Assert.Equal(2700000, Pub.royaltyNotice);
+		// The payment covers the noticed months with the last one.
+		book.salesVol += 1000;
+		book.salesVolForRoyalty += 1000;
+		Clock.gameDayRecord = 90;
+		Clock.CheckRoyalty(book);
+		Assert.Equal(5000000 - 3600000, Pub.cash);
+		Assert.Equal((4000, 0, 3600000L), (book.salesVolRoyRec, Pub.royaltyNotice, Pub.royaltyTotal));
 	}
 
 	[Theory]

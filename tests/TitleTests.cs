@@ -353,6 +353,10 @@ public class TitleTests : GameTest
 		audio.StaticPlay("bgm", true, false);
 		audio.StaticPlay("bgm", true, false);
 		Assert.Single(Playing("bgm"));
+		// A dead entry behind the live bgm is dropped; bgm stays in the list and can be stopped.
+		audio.Play("click", true);
+		GameObject.Destroy(Playing("click").Single().gameObject);
+		Do("frames 2");
 		audio.stopWithName("bgm");
 		Do("frames 1");
 		Assert.Empty(Playing("bgm"));
@@ -856,12 +860,12 @@ public class TitleTests : GameTest
 	}
 
 	[Fact]
-	public void StageScoreIsSetAndUnknownHighScoreThrows()
+	public void StageScoreIsSetAndUnknownHighScoreIsZero()
 	{
 		ScoreManager.Instance().SetStageScore(8);
 		ScoreManager.Instance().AddStageScore(2);
 		Assert.Equal(10, ScoreManager.Instance().GetStageScore());
-		Assert.Throws<KeyNotFoundException>(() => ScoreManager.Instance().GetHighScore("none"));
+		Assert.Equal(0, ScoreManager.Instance().GetHighScore("none"));
 	}
 
 	// BookMakeLine's saved state

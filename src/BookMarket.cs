@@ -63,7 +63,7 @@ public class BookMarket : MonoBehaviour {
 	public int orderStage3Point = 2000;
 
 	[SerializeField]
-	Publisher pub;
+	public Publisher pub;
 
 	public List<Book> dailyOrderBooks = new List<Book>();
 
@@ -517,9 +517,10 @@ public class BookMarket : MonoBehaviour {
 	public int MarketOrders(Book target)
 	{
 		// A supply ratio under 70 grows the ad index every day and over 70 shrinks it: a ratio of
-		// 60 gives +5% a day, compounding.
+		// 60 gives +5% a day, compounding. As with the daily ad growth, it stops at maxAdsIndex.
 		float plusFrac = (70 - target.supplyRatio) * 0.005f;
 
+		if (plusFrac < 0 || target.adsIndex < target.maxAdsIndex)
 			target.adsIndex += (target.adsIndex * plusFrac);
 
 		int adsInt = Mathf.FloorToInt(target.adsIndex);

@@ -472,14 +472,14 @@ public class GameManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// A failure needs both a day count past clearReqDay and cash under clearCash. A clear needs
-	/// cash of at least clearCash on or before clearReqDay, with no unpaid loan. The failure popup
-	/// is raised again on every call while its condition holds.
+	/// A failure needs a game not yet cleared, a day count past clearReqDay and cash under
+	/// clearCash. A clear needs cash of at least clearCash on or before clearReqDay, with no unpaid
+	/// loan. The failure popup is raised again on every call while its condition holds.
 	/// </summary>
 	public void CheckClear()
 	{
 		// fail condition
-		if (TimeManager.Instance().gameDayRecord > clearReqDay && 
+		if (!gameCleared && TimeManager.Instance().gameDayRecord > clearReqDay && 
 		    PublisherManager.Instance().myPub.cash < clearCash)
 		{
 			

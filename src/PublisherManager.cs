@@ -232,7 +232,8 @@ public class PublisherManager : MonoBehaviour
 		{
 			//자동 주문의 경우 재고가 부족하면 가능한 범위까지 배송, 신주 주문의경우 못함
 
-			if (budBook.autoDealOrder)
+			// An order already delivered by hand today is booked by DealOrder alone.
+			if (budBook.autoDealOrder && !(budBook.orderDealed && budBook.dealedAmount > 0))
 			{
 				// When stock covers the order, the whole order ships. Otherwise auto orders ship
 				// whatever stock exists and the rest stays in pubRecOrder.

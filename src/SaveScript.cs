@@ -91,6 +91,7 @@ public class SaveScript : MonoBehaviour {
 		TimeManager.Instance().pub = PublisherManager.Instance().myPub;
 		SubWindow.Instance().pub = PublisherManager.Instance().myPub;
 		SubWindow2.Instance().pub = PublisherManager.Instance().myPub;
+		BookMarket.Instance().pub = PublisherManager.Instance().myPub;
 		foreach(producingB pb in BookMarket.Instance().producingBooks)
 		{
 			pb.book = OwnBook(pb.book);

@@ -1757,7 +1757,7 @@ public class SubWindow2 : MonoBehaviour
 						// Collateral used to size the bank loans: stock at 30% of the average
 						// price, plus 1,000,000 per office level above 1, plus cash, plus 10,000
 						// per fame point. It is recomputed every frame.
-						assets = (long)(pub.bookStock*pub.averageBookPrice*0.3f + ((pub.officeLevel-1)*1000000) + pub.cash + (pub.Fame*10000));
+						assets = (long)((long)pub.bookStock*pub.averageBookPrice*0.3f + ((pub.officeLevel-1)*1000000) + pub.cash + (pub.Fame*10000));
 					}
 
 					switch(fundType)
@@ -1765,7 +1765,7 @@ public class SubWindow2 : MonoBehaviour
 					case 0:
 						// Disposal pays 30% of the average book price for every copy in stock. For
 						// example, 1000 copies at an average of 15000 pay 4,500,000.
-						long v = (long)(pub.bookStock*pub.averageBookPrice*0.3f);
+						long v = (long)((long)pub.bookStock*pub.averageBookPrice*0.3f);
 						if (GameManager.Instance().lang == Language.Korean) {
 							GUI.Box (new Rect (popWinRect2.width * 0.1f, popWinRect2.height * 0.15f, popWinRect2.width * 0.8f, 200), "현재 보유하고 있는 모든 책의 재고량 합계 : " + pub.bookStock + "권\n\n" + "매각시 금액 (모든 책의 평균정가의 30%) : " + GameManager.Instance().ReturnSimpleStr (v) + "원");
 						} 

@@ -1089,7 +1089,7 @@ public class TimeManager : MonoBehaviour
     public void CheckMonthly()
     {
         // While strategy card 1's effect is on, staff points are left at the raised values.
-        if (!pub.strCard[1].used)
+        if (!pub.strCard[1].used || pub.strCard[1].effectEnd)
         {
             ResetStaff();
         }

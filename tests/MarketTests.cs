@@ -127,6 +127,12 @@ public class MarketTests : GameTest
 		int reorder = moon.reorderNum;
 		Do("days 1");
 		Assert.Equal((830, reorder, false), (moon.publisherStock, moon.pubRecOrder, moon.delayed));
+		// An auto-delivery book delivered by hand pays its fee once.
+		garden.pubRecOrder = 40;
+		Do("tap OrderBtn", "click 배송 : 작은", "click 닫기");
+		long fees = Pub.deliveryCostTotal;
+		Do("days 1");
+		Assert.Equal((fees, 920), (Pub.deliveryCostTotal, garden.publisherStock));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -320,15 +326,17 @@ public class MarketTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(60, 105f)]
-	[InlineData(70, 100f)]
-	[InlineData(80, 95f)]
-	public void MarketOrdersGrowOrShrinkTheAdIndexBySupplyRatio(int ratio, float index)
+	[InlineData(60, 100f, 105f)]
+	[InlineData(70, 100f, 100f)]
+	[InlineData(80, 100f, 95f)]
+	[InlineData(60, 1000f, 1000f)]
+	public void MarketOrdersGrowOrShrinkTheAdIndexBySupplyRatio(int ratio, float start, float index)
 	{
 		Play();
 		Book book = Fresh(0);
 		book.supplyRatio = ratio;
-		book.adsIndex = 100;
+		book.maxAdsIndex = 1000;
+		book.adsIndex = start;
 		int ordered = Market.MarketOrders(book);
 		Assert.Equal(index, book.adsIndex, 3);
 		Assert.InRange(ordered, 1, (int)index + 1);

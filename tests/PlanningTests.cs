@@ -254,6 +254,10 @@ public class PlanningTests : GameTest
 		Pub.strCard[number].curEffectTime = 1;
 		Do("days 1");
 		Assert.Equal(before, CardValue(number, book));
+		// With the effect over, the month end refills the staff even while the card cools down.
+		Pub.totalEditorCur = 0;
+		EndMonth();
+		Assert.Equal(1, Pub.totalEditorCur);
 	}
 
 	[Fact]
@@ -439,6 +443,14 @@ public class PlanningTests : GameTest
 		Assert.Contains("책 재고 긴급처분은 한달에 한번만 사용할 수 있습니다.", Screen());
 		EndMonth();
 		Assert.False(Pub.usedBookDisposal);
+		// A stock worth more than the int range is paid in full.
+		moon.publisherStock = 200000;
+		Do("click 확인", "days 1");
+		Admin("자금 관리");
+		Do("select 책 재고 긴급처분", "click 다음단계");
+		long cash = Pub.cash;
+		Do("click 확인");
+		Assert.Equal(cash + (long)(200000L * 14000 * 0.3f), Pub.cash);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -647,6 +659,12 @@ public class PlanningTests : GameTest
 		Do("press ezEndYesNoBtn");
 		Assert.False(Sub.pauseTime);
 		Assert.Contains("게임 목표를 달성했습니다! 축하합니다!", Screen());
+		// Playing on after the clear, the goal day passes without a failure.
+		Do("click 계속 플레이");
+		Clock.gameDayRecord = Game.clearReqDay;
+		Pub.cash = 0;
+		Do("days 1");
+		Assert.DoesNotContain("게임 목표를 달성하지 못하였습니다.", Screen());
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -175,6 +175,7 @@ public class TitleTests : GameTest
 		Assert.Equal(stock, Pub.bookList[0].publisherStock);
 		Assert.True(BookMakeLine.Instance().line1active);
 		Assert.Same(Pub, Clock.pub);
+		Assert.Same(Pub, BookMarket.Instance().pub);
 		Assert.Contains("Line1Name: 돈의 흐름", Screen());
 		Assert.Contains("Line1Copies: 1000", Screen());
 		Do("days 1");

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 5-9 and 17: making and reprinting books, the bookstore market, deliveries, ads and the item
+/// Making and reprinting books, the bookstore market, deliveries, ads and the item
 /// store; then the rules of BookMarket, PublisherManager, SubWindow and BookMakeLine beneath them.
 /// </summary>
 public class MarketTests : GameTest
@@ -32,7 +32,7 @@ public class MarketTests : GameTest
 		return book;
 	}
 
-	// Job 5
+	// Make a new book
 	[Fact]
 	public void MakeNewBookPaysThenJoinsTheListWithItsStockWhenTheLineCountsDown()
 	{
@@ -52,7 +52,7 @@ public class MarketTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 6
+	// Reprint an owned book
 	[Fact]
 	public void ReprintPaysAndAddsTheCopiesToTheOwnedBooksStock()
 	{
@@ -67,7 +67,7 @@ public class MarketTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 7
+	// Bookstore market
 	[Fact]
 	public void AtNineStoresOrderSellReorderAndFameAndFansGrow()
 	{
@@ -99,7 +99,7 @@ public class MarketTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 8
+	// Deliver orders
 	[Fact]
 	public void DeliveringPaysTheFeeAndTheDaysEndBooksBothOrdersOneByAutoDelivery()
 	{
@@ -136,7 +136,7 @@ public class MarketTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 9
+	// Advertise a book
 	[Fact]
 	public void AdvertisingPaysRaisesTheAdIndexAndEndsWithAMessage()
 	{
@@ -155,7 +155,7 @@ public class MarketTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 17
+	// Item store
 	[Fact]
 	public void StoreOpensAndAnUnpaidPurchaseGrantsNothing()
 	{

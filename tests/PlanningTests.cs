@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10-16, 18, 25-27 and 29: business planning (staff, cards, prices, office, funds, out of
+/// Business planning (staff, cards, prices, office, funds, out of
 /// print), the information window, help, the goal, achievements, negative cash and the monthly ad,
 /// with the month-end rules of TimeManager and the goal rules of GameManager behind them.
 /// </summary>
@@ -68,7 +68,7 @@ public class PlanningTests : GameTest
 		Do("days 1");
 	}
 
-	// ---- Job 10: hire staff ----
+	// ---- Hire staff ----
 
 	[Fact]
 	public void HiringAnEditorAddsALineAndIsPaidAtTheMonthEnd()
@@ -130,7 +130,7 @@ public class PlanningTests : GameTest
 		Assert.Equal(1, Pub.totalSalesCur);
 	}
 
-	// ---- Job 11: strategy cards ----
+	// ---- Strategy cards ----
 
 	[Fact]
 	public void StrategyCardsArePaidOnlyInTheFreeEdition()
@@ -273,7 +273,7 @@ public class PlanningTests : GameTest
 		Assert.Equal(20, Pub.Fame);
 	}
 
-	// ---- Job 12: price and supply ratio ----
+	// ---- Price and supply ratio ----
 
 	[Fact]
 	public void PriceOfOneBookAndRatioOfAllBooksChange()
@@ -329,7 +329,7 @@ public class PlanningTests : GameTest
 		Assert.Equal(70, Pub.shareRatio);
 	}
 
-	// ---- Job 13: office upgrade ----
+	// ---- Office upgrade ----
 
 	[Fact]
 	public void OfficeUpgradePaysAndRaisesFameLimitUpkeepAndArt()
@@ -401,7 +401,7 @@ public class PlanningTests : GameTest
 		Assert.Equal(2, Pub.officeLevel);
 	}
 
-	// ---- Job 14: funds ----
+	// ---- Funds ----
 
 	[Fact]
 	public void BankLoanIsRepaidMonthlyOrEarly()
@@ -558,7 +558,7 @@ public class PlanningTests : GameTest
 		Assert.True(loan.reusable);
 	}
 
-	// ---- Job 15: out of print ----
+	// ---- Out of print ----
 
 	[Fact]
 	public void OutOfPrintSpendsOneRightAndNeedsOne()
@@ -590,7 +590,7 @@ public class PlanningTests : GameTest
 		Assert.Equal(1, Game.opRights);
 	}
 
-	// ---- Job 16: information window ----
+	// ---- Information window ----
 
 	[Fact]
 	public void InformationWindowShowsRecordsBooksFiguresAndGoals()
@@ -616,7 +616,7 @@ public class PlanningTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// ---- Job 18: help ----
+	// ---- Help ----
 
 	[Fact]
 	public void HelpShowsAndHides()
@@ -631,7 +631,7 @@ public class PlanningTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// ---- Job 25: goal reached or missed ----
+	// ---- Goal reached or missed ----
 
 	[Fact]
 	public void GoalReachedInTheFreeEditionShowsTheEndingPopupAndKeepsTheRecord()
@@ -745,7 +745,7 @@ public class PlanningTests : GameTest
 		Assert.DoesNotContain("계속 플레이 하시겠습니까?", Screen());
 	}
 
-	// ---- Job 26: achievements ----
+	// ---- Achievements ----
 
 	[Fact]
 	public void AchievementIsRewardedOnceAndShownAsABadge()
@@ -811,7 +811,7 @@ public class PlanningTests : GameTest
 		Assert.Contains("달성", Do("frames 1", "screen"));
 	}
 
-	// ---- Job 27: negative cash ----
+	// ---- Negative cash ----
 
 	[Fact]
 	public void NegativeCashStopsTheClockUntilALoanMakesItPositive()
@@ -856,7 +856,7 @@ public class PlanningTests : GameTest
 		Assert.False(PublisherManager.Instance().minusCash);
 	}
 
-	// ---- Job 29: monthly interstitial ad ----
+	// ---- Monthly interstitial ad ----
 
 	[Fact]
 	public void FreeEditionShowsAnInterstitialAtEachMonthEnd()

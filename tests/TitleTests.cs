@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-4, 19-24, 28 and 30-35: the title, story and tutorial, the clock and status, saving and
+/// The title, story and tutorial, the clock and status, saving and
 /// loading, sound, autosave, speed, language, options, the way back to the title, the music library,
 /// scores, the serializer test, the developer and back keys and the study scripts; with the rules of
 /// GameManager, TimeManager's clock, SaveScript, StoryScript, UIManager, SoundManager, AudioManager,
@@ -41,7 +41,7 @@ public class TitleTests : GameTest
 		return File.Exists(Path.Combine(folder, key + ".es2"));
 	}
 
-	// Job 1
+	// New game from the title
 
 	[Fact]
 	public void NewGameWithoutSaveOpensTheStoryAtPageOne()
@@ -69,7 +69,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 2
+	// Opening story
 
 	[Fact]
 	public void StoryPagesMoveAndThePageAfterTheLastBeginsPlay()
@@ -101,7 +101,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 3
+	// Tutorial
 
 	[Fact]
 	public void TutorialPagesMoveAndTheLastPageClosesIt()
@@ -126,7 +126,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 4
+	// Game clock and status
 
 	[Fact]
 	public void ClockAdvancesTheMonthAndTheStatusShowsIt()
@@ -154,7 +154,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 19
+	// Save and load
 
 	[Fact]
 	public void ManualSaveWritesTheGameAndLoadReadsItBack()
@@ -212,7 +212,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 20
+	// Sound
 
 	[Fact]
 	public void SoundButtonsMuteMusicAndStopEffects()
@@ -238,7 +238,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 21
+	// Autosave toggle
 
 	[Fact]
 	public void AutosaveToggleStopsAndResumesAutosave()
@@ -254,7 +254,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 22
+	// Game speed
 
 	[Fact]
 	public void SpeedIsPaidOnlyInTheFreeEditionAndChangesInThePaidOne()
@@ -276,7 +276,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 23
+	// Language
 
 	[Fact]
 	public void LanguageSwitchesTheTitleStoryStatusAndWindows()
@@ -298,7 +298,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 24
+	// Options and exit
 
 	[Fact]
 	public void OptionWindowShowsAndHidesAndExitQuits()
@@ -312,7 +312,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 28
+	// Back to the title
 
 	[Fact]
 	public void MainMenuButtonAfterTheGoalLoadsTheTitle()
@@ -341,7 +341,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 30
+	// Music library
 
 	[Fact]
 	public void MusicLibraryPlaysOnceStopsAndRestartsBgmOnSceneLoad()
@@ -368,7 +368,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 31
+	// Scores
 
 	[Fact]
 	public void ScoresAddResetAndKeepTheHighest()
@@ -387,7 +387,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 32
+	// Serializer test
 
 	[Fact]
 	public void SerializerTestWritesItsClassAndReadsItBackOnS()
@@ -406,7 +406,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 33
+	// Developer keys
 
 	[Theory]
 	[InlineData("q", 10000000L, 0, 0)]
@@ -446,7 +446,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 34
+	// Back key
 
 	[Fact]
 	public void BackKeyOnAndroidAsksAndYesQuits()
@@ -461,7 +461,7 @@ public class TitleTests : GameTest
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 35
+	// Study scripts
 
 	[Theory]
 	[InlineData(40, 30, 40)]

@@ -697,11 +697,10 @@ public class GameManager : MonoBehaviour
 	/// <summary>
 	/// Inserts thousands separators from the right, up to three commas. For example, 1234567 gives
 	/// "1,234,567". Only one comma is ever added in the first group, so twelve or more digits keep
-	/// extra unsplit digits at the front. rawStr is not read.
+	/// extra unsplit digits at the front.
 	/// </summary>
 	public string ReturnSimpleStrEng(long amt)
 	{
-		string rawStr = amt.ToString();
 		string str = amt.ToString();
 		
 		if (str.Length >= 10)
@@ -1218,7 +1217,6 @@ public class GameManager : MonoBehaviour
 			if (sprite.rect.width != sprite.texture.width)
 			{
 				Texture2D newText = new Texture2D((int)Math.Ceiling(sprite.textureRect.width), (int)Math.Ceiling(sprite.textureRect.height));
-				Color[] newColors = newText.GetPixels();
 				// Rect values are rounded up so that a fractional edge still covers the sprite's
 				// pixels.
 				Color[] oldColors = sprite.texture.GetPixels((int)Math.Ceiling(sprite.textureRect.x),

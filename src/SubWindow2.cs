@@ -484,7 +484,7 @@ public class SubWindow2 : MonoBehaviour
 	/// Index within the page of the last book on a partial page. The cells after it are blanked. It
 	/// is only updated when the page has at least one book, so an empty page keeps the old value.
 	/// </summary>
-	int temp1;
+	int lastBookCell;
 
 	int staffType;
 
@@ -1208,10 +1208,10 @@ public class SubWindow2 : MonoBehaviour
 				for (int i = (pageNum2 - 1) * 8; i < pub.bookList.Count; i++) {
 					selOwnStr [i - ((pageNum2 - 1) * 8)] = pub.bookList [i].Name;
 					if (i == pub.bookList.Count - 1) {
-						temp1 = i - ((pageNum2 - 1) * 8);
+						lastBookCell = i - ((pageNum2 - 1) * 8);
 					}
 				}
-				for (int i = (temp1 + 1); i < 8; i++) {
+				for (int i = (lastBookCell + 1); i < 8; i++) {
 					selOwnStr [i] = "";
 				}
 			} else {
@@ -1471,10 +1471,10 @@ public class SubWindow2 : MonoBehaviour
 						for (int i = (pageNum2 - 1) * 8; i < pub.bookList.Count; i++) {
 							selOwnStr [i - ((pageNum2 - 1) * 8)] = pub.bookList [i].Name + "\n" + gmstr[44] + " : " + pub.bookList [i].price + "   " + gmstr[45] + " : " + pub.bookList [i].supplyRatio;
 							if (i == pub.bookList.Count - 1) {
-								temp1 = i - ((pageNum2 - 1) * 8);
+								lastBookCell = i - ((pageNum2 - 1) * 8);
 							}
 						}
-						for (int i = (temp1 + 1); i < 8; i++) {
+						for (int i = (lastBookCell + 1); i < 8; i++) {
 							selOwnStr [i] = "";
 						}
 					} else {
@@ -2278,10 +2278,10 @@ public class SubWindow2 : MonoBehaviour
 							} else
 								selOwnStr [i - ((pageNum2 - 1) * 8)] = pub.bookList [i].Name;
 							if (i == pub.bookList.Count - 1) {
-								temp1 = i - ((pageNum2 - 1) * 8);
+								lastBookCell = i - ((pageNum2 - 1) * 8);
 							}
 						}
-						for (int i = (temp1 + 1); i < 8; i++) {
+						for (int i = (lastBookCell + 1); i < 8; i++) {
 							selOwnStr [i] = "";
 						}
 					} else {

@@ -1765,12 +1765,12 @@ public class SubWindow2 : MonoBehaviour
 					case 0:
 						// Disposal pays 30% of the average book price for every copy in stock. For
 						// example, 1000 copies at an average of 15000 pay 4,500,000.
-						long v = (long)((long)pub.bookStock*pub.averageBookPrice*0.3f);
+						long disposalAmt = (long)((long)pub.bookStock*pub.averageBookPrice*0.3f);
 						if (GameManager.Instance().lang == Language.Korean) {
-							GUI.Box (new Rect (popWinRect2.width * 0.1f, popWinRect2.height * 0.15f, popWinRect2.width * 0.8f, 200), "현재 보유하고 있는 모든 책의 재고량 합계 : " + pub.bookStock + "권\n\n" + "매각시 금액 (모든 책의 평균정가의 30%) : " + GameManager.Instance().ReturnSimpleStr (v) + "원");
+							GUI.Box (new Rect (popWinRect2.width * 0.1f, popWinRect2.height * 0.15f, popWinRect2.width * 0.8f, 200), "현재 보유하고 있는 모든 책의 재고량 합계 : " + pub.bookStock + "권\n\n" + "매각시 금액 (모든 책의 평균정가의 30%) : " + GameManager.Instance().ReturnSimpleStr (disposalAmt) + "원");
 						} 
 						else if (GameManager.Instance().lang == Language.English) {
-							GUI.Box (new Rect (popWinRect2.width * 0.1f, popWinRect2.height * 0.15f, popWinRect2.width * 0.8f, 200), "Total stock of all books : " + pub.bookStock + " copies\n\nPrice when selling (30% of average price of all books) : " + GameManager.Instance().ReturnSimpleStr (v));
+							GUI.Box (new Rect (popWinRect2.width * 0.1f, popWinRect2.height * 0.15f, popWinRect2.width * 0.8f, 200), "Total stock of all books : " + pub.bookStock + " copies\n\nPrice when selling (30% of average price of all books) : " + GameManager.Instance().ReturnSimpleStr (disposalAmt));
 						}
 						GUI.Label(new Rect(popWinRect2.width*0.2f, popWinRect2.height*0.55f, popWinRect2.width*0.6f, 100), gmstr[56]);
 						if(GUI.Button(new Rect (popWinRect2.width*0.2f, popWinRect2.height*0.85f, popWinRect3.width*0.15f, popWinRect3.height*0.1f),gmstr[11]))
@@ -1791,17 +1791,17 @@ public class SubWindow2 : MonoBehaviour
 							else
 							{
 								pub.usedBookDisposal = true;
-								pub.cash += v;
+								pub.cash += disposalAmt;
 								foreach(Book b in pub.bookList)
 								{
 									b.publisherStock = 0;
 								}
 								pub.bookStock = 0;
 								if (GameManager.Instance().lang == Language.Korean) {
-									SubWindow.Instance().PopupMsgFunc("모든 책의 재고를 처분했고 대금으로 " + GameManager.Instance().ReturnSimpleStr(v) + "원을 수령했습니다.");
+									SubWindow.Instance().PopupMsgFunc("모든 책의 재고를 처분했고 대금으로 " + GameManager.Instance().ReturnSimpleStr(disposalAmt) + "원을 수령했습니다.");
 								}
 								else if (GameManager.Instance().lang == Language.English) {
-									SubWindow.Instance().PopupMsgFunc("Stock of all books was disposed. " + GameManager.Instance().ReturnSimpleStr(v) + " received as payment.");
+									SubWindow.Instance().PopupMsgFunc("Stock of all books was disposed. " + GameManager.Instance().ReturnSimpleStr(disposalAmt) + " received as payment.");
 								}
 							}
 							fundStep = 1;

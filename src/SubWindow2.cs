@@ -1211,7 +1211,7 @@ public class SubWindow2 : MonoBehaviour
 						lastBookCell = i - ((pageNum2 - 1) * 8);
 					}
 				}
-				for (int i = (lastBookCell + 1); i < 8; i++) {
+				for (int i = (lastBookCell + 1); i < selOwnStr.Length; i++) {
 					selOwnStr [i] = "";
 				}
 			} else {
@@ -1474,7 +1474,7 @@ public class SubWindow2 : MonoBehaviour
 								lastBookCell = i - ((pageNum2 - 1) * 8);
 							}
 						}
-						for (int i = (lastBookCell + 1); i < 8; i++) {
+						for (int i = (lastBookCell + 1); i < selOwnStr.Length; i++) {
 							selOwnStr [i] = "";
 						}
 					} else {
@@ -2281,7 +2281,7 @@ public class SubWindow2 : MonoBehaviour
 								lastBookCell = i - ((pageNum2 - 1) * 8);
 							}
 						}
-						for (int i = (lastBookCell + 1); i < 8; i++) {
+						for (int i = (lastBookCell + 1); i < selOwnStr.Length; i++) {
 							selOwnStr [i] = "";
 						}
 					} else {

@@ -169,10 +169,10 @@ public class BookMarket : MonoBehaviour {
 
 		// Each level above 1 adds levelAdj percent of the base: with miniAds 1 and levelAdj 30,
 		// level 3 gives 1 + 1*60*0.01 = 1.6.
-		b.minimumAds = this.miniAds + this.miniAds * (this.levelAdj * (float)(b.bookLevel-1)) * 0.01f;
-		b.maxAdsIndex = this.maxAds + this.maxAds * (this.levelAdj * (float)(b.bookLevel-1)) * 0.01f;
-		b.naturalAdsLimit = this.natuAds + this.natuAds * (this.levelAdj * (float)(b.bookLevel-1)) * 0.01f;
-		b.nochanAds = this.nochangeAds + this.nochangeAds * (this.levelAdj * (float)(b.bookLevel-1)) * 0.01f;
+		b.minimumAds = this.miniAds + this.miniAds * (this.levelAdj * (b.bookLevel-1)) * 0.01f;
+		b.maxAdsIndex = this.maxAds + this.maxAds * (this.levelAdj * (b.bookLevel-1)) * 0.01f;
+		b.naturalAdsLimit = this.natuAds + this.natuAds * (this.levelAdj * (b.bookLevel-1)) * 0.01f;
+		b.nochanAds = this.nochangeAds + this.nochangeAds * (this.levelAdj * (b.bookLevel-1)) * 0.01f;
 
 		// Zero means the value was not set, so it is derived from level; a nonzero value is kept
 		// as authored.
@@ -427,7 +427,7 @@ public class BookMarket : MonoBehaviour {
 			int num = UnityEngine.Random.Range (0, 100);
 			// With averageBookIndex 600, average = 80 - (60-50)/2 = 75, so a roll of 0-99 must be
 			// above 75: 24 chances in 100. A higher index lowers the threshold.
-			int average = 80 - (int)((PublisherManager.Instance ().myPub.averageBookIndex / 10 - 50) / 2);
+			int average = 80 - (PublisherManager.Instance ().myPub.averageBookIndex / 10 - 50) / 2;
 			average -= this.maniaProbUp;
 			average -= this.maniaSameGenreUp;
 

@@ -424,7 +424,7 @@ public class BookMarket : MonoBehaviour {
 		}
 
 		while (cnum1 > 0) {
-			int num = UnityEngine.Random.Range (0, 100);
+			int roll = UnityEngine.Random.Range (0, 100);
 			// With averageBookIndex 600, average = 80 - (60-50)/2 = 75, so a roll of 0-99 must be
 			// above 75: 24 chances in 100. A higher index lowers the threshold.
 			int average = 80 - (PublisherManager.Instance ().myPub.averageBookIndex / 10 - 50) / 2;
@@ -440,7 +440,7 @@ public class BookMarket : MonoBehaviour {
 				average = 5;
 			}
 
-			if (num > average) {
+			if (roll > average) {
 				PublisherManager.Instance ().myPub.mania++;
 			}
 			cnum1--;
@@ -549,7 +549,7 @@ public class BookMarket : MonoBehaviour {
 	public bool BookContentProcess(Book target)
 	{
 		int prob = 0;
-		int num = UnityEngine.Random.Range (0, 100);
+		int roll = UnityEngine.Random.Range (0, 100);
 		Author au = System.Array.Find (authors, a => a.Name == target.authorStr) ?? someAu;
 		if (target.foreignBook) {
 			prob = (int)(PublisherManager.Instance ().myPub.Fame * 0.15f) + (int)(au.Fame * 0.15f) + (int)(target.contentIndex * 0.3f) + (int)(target.translationIndex * 0.15f) + 
@@ -579,19 +579,19 @@ public class BookMarket : MonoBehaviour {
 			}
 		}
 
-		int temp = pricePropFinal + designProb ;
+		int chance = pricePropFinal + designProb ;
 		// A negative total becomes 5, not 0, so even an overpriced book keeps a small chance.
-		if (temp > 100) {
-			temp = 100;
-		} else if (temp < 0) {
-			temp = 5;
+		if (chance > 100) {
+			chance = 100;
+		} else if (chance < 0) {
+			chance = 5;
 		}
 
 		// 컨텐츠 사는 확률
-		int rate = (int)(temp * contentNum);
+		int rate = (int)(chance * contentNum);
 
-		// With temp 100 the rate is 80, and a roll of 0-80 passes, so the top chance is 81 in 100.
-		if (num <= rate) {
+		// With chance 100 the rate is 80, and a roll of 0-80 passes, so the top chance is 81 in 100.
+		if (roll <= rate) {
 			return true;
 		}
 		return false;

@@ -336,7 +336,7 @@ public class BookMakeLine : MonoBehaviour {
         }
         Debug.Log("line2 bought? " + line2bought + " and line2 active? " + line2active + "   Act All btn called, so button is " + line2btn.interactable);
     }
-    public void PressLineBtn(int num)
+    public void PressLineBtn(int line)
     {
         // Opens the make window only when no tutorial, popup or other sub-window is showing.
         // Because of this guard, the toggle below always sets openMakeWin to true.
@@ -350,7 +350,7 @@ public class BookMakeLine : MonoBehaviour {
             SoundManager.Instance().Play(SoundManager.Instance().makeBookBtnEffect, false);
             // Must be set before SetBookMakeList, since StartMakeR later reads it to choose the
             // target line.
-            curMakeLine = num;
+            curMakeLine = line;
             SubWindow.Instance().SetBookMakeList();
         }
     }
@@ -782,9 +782,9 @@ public class BookMakeLine : MonoBehaviour {
     /// the purchase prompt is shown and the button stays disabled. Line 1 is always treated as
     /// owned.
     /// </summary>
-    public void ResetLine(int num)
+    public void ResetLine(int line)
     {
-        switch (num)
+        switch (line)
         {
             case 1:
                 linecurday[0] = 0;

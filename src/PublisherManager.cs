@@ -228,55 +228,55 @@ public class PublisherManager : MonoBehaviour
 		//자동주문의경우 주문수량만큼 발주/신주의경우 주문수량만큼을 발주가능한지 확인
 		delayedExist = false;
 
-		foreach (Book budBook in myPub.bookList)
+		foreach (Book eachBook in myPub.bookList)
 		{
 			//자동 주문의 경우 재고가 부족하면 가능한 범위까지 배송, 신주 주문의경우 못함
 
 			// An order already delivered by hand today is booked by DealOrder alone.
-			if (budBook.autoDealOrder && !(budBook.orderDealed && budBook.dealedAmount > 0))
+			if (eachBook.autoDealOrder && !(eachBook.orderDealed && eachBook.dealedAmount > 0))
 			{
 				// When stock covers the order, the whole order ships. Otherwise auto orders ship
 				// whatever stock exists and the rest stays in pubRecOrder.
-				if (budBook.publisherStock >= budBook.pubRecOrder)
+				if (eachBook.publisherStock >= eachBook.pubRecOrder)
 				{
-					budBook.dealedAmount = budBook.pubRecOrder;
-					budBook.partDelivered = false;
+					eachBook.dealedAmount = eachBook.pubRecOrder;
+					eachBook.partDelivered = false;
 				}
 				else
 				{
-					if (budBook.publisherStock > 0)
+					if (eachBook.publisherStock > 0)
 					{
 						// Reduced before dealing, so pubRecOrder now holds only the unshipped
 						// remainder. For example, an order of 100 with stock 30 leaves 70 pending
 						// and ships 30.
-						budBook.pubRecOrder -= budBook.publisherStock;
-						budBook.dealedAmount = budBook.publisherStock;
+						eachBook.pubRecOrder -= eachBook.publisherStock;
+						eachBook.dealedAmount = eachBook.publisherStock;
 
-						budBook.partDelivered = true;
+						eachBook.partDelivered = true;
 
 						//part delivered!
 						//지연가산!
 						if (GameManager.Instance().lang == Language.Korean)
 						{
-							MsgWindow.SystemMsg("재고가 부족하여 " + budBook.Name + "의 주문의 일부만 배송했습니다.", msgType.events);
+							MsgWindow.SystemMsg("재고가 부족하여 " + eachBook.Name + "의 주문의 일부만 배송했습니다.", msgType.events);
 						}
 						else if (GameManager.Instance().lang == Language.English)
 						{
-							MsgWindow.SystemMsg(budBook.Name + "'s order was partially delivered due to a stock shortage.", msgType.events);
+							MsgWindow.SystemMsg(eachBook.Name + "'s order was partially delivered due to a stock shortage.", msgType.events);
 						}
 
 					}
-					else if (budBook.publisherStock == 0)
+					else if (eachBook.publisherStock == 0)
 					{
-						budBook.dealedAmount = 0;
+						eachBook.dealedAmount = 0;
 
 						if (GameManager.Instance().lang == Language.Korean)
 						{
-							MsgWindow.SystemMsg("재고가 부족하여 " + budBook.Name + "의 주문을 배송할 수 없습니다.", msgType.events);
+							MsgWindow.SystemMsg("재고가 부족하여 " + eachBook.Name + "의 주문을 배송할 수 없습니다.", msgType.events);
 						}
 						else if (GameManager.Instance().lang == Language.English)
 						{
-							MsgWindow.SystemMsg(budBook.Name + "'s order can't be delivered due to a stock shortage.", msgType.events);
+							MsgWindow.SystemMsg(eachBook.Name + "'s order can't be delivered due to a stock shortage.", msgType.events);
 						}
 					}
 
@@ -285,10 +285,10 @@ public class PublisherManager : MonoBehaviour
 
 				// Delivery cost is only charged for auto orders here. DealOrder runs for every
 				// book, so it also handles manual orders and delay penalties.
-				DeliveryProcess(budBook);
+				DeliveryProcess(eachBook);
 			}
 
-			DealOrder(budBook);
+			DealOrder(eachBook);
 		}
 
 		if (delayedExist)

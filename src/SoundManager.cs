@@ -89,7 +89,7 @@ public class SoundManager : MonoBehaviour
 			case GameState.Playing:
 				// Each time play begins, a random track is chosen from gameBGM. An empty array
 				// gives Random.Range(0, 0) = 0 and throws on the index.
-				return gameBGM[Random.Range(0, (int)gameBGM.Length)];
+				return gameBGM[Random.Range(0, gameBGM.Length)];
 			case GameState.GameOver:
 				return gameoverEffect;
 			case GameState.GameClear:
@@ -195,8 +195,8 @@ public class SoundManager : MonoBehaviour
 	{
 		if (curEffectOn)
 		{
-			// The SoundSource creates its own GameObject, so the local variable is not needed.
-			SoundSource ss = new SoundSource(a, loop);
+			// The SoundSource creates its own GameObject, so it is not kept here.
+			new SoundSource(a, loop);
 		}
 	}
 }

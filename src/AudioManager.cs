@@ -170,8 +170,7 @@ public class AudioManager : MonoBehaviour
             if (PSS.Value.gameObject.GetComponent<AudioSource>().clip == MusicLibrary[s])
             {
                 PSS.Value.Destroy();
-                SoundSource2 tempS = PSS.Value;
-                Sounds.Remove(tempS);
+                Sounds.Remove(PSS.Value);
             }
         }
     }
@@ -188,17 +187,17 @@ public class AudioManager : MonoBehaviour
 
     void OnLevelWasLoaded(int level)
     {
-        LinkedListNode<SoundSource2> sounds = Sounds.First;
-        while (sounds != null)
+        LinkedListNode<SoundSource2> PSS = Sounds.First;
+        while (PSS != null)
         {
-            if(sounds.Value.gameObject == null)
+            if(PSS.Value.gameObject == null)
             {
-                Sounds.Remove(sounds);
-                sounds = Sounds.First;
+                Sounds.Remove(PSS);
+                PSS = Sounds.First;
             }
             else
             {
-                sounds = sounds.Next;
+                PSS = PSS.Next;
             }
         }
 

@@ -422,7 +422,7 @@ public class SubWindow : MonoBehaviour
 		}
 		for (int i = 0; i < makeList.Count; i++) {
 			IUIListObject item = bookList.CreateItem(i < newCount ? makeList[i].Name + " (Lv " + makeList[i].bookLevel + ")" : makeList[i].Name + " (" + gmstr[15] + ")");
-			item.Data = (object)i;
+			item.Data = i;
 		}
 		chosenOwnBook = -1;
 		runChoice = 0;
